@@ -110,7 +110,7 @@ public class ButtonHandle : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("Pref relative") == 0)
         {
-            string absScale = PlayerPrefs.GetString("PREF_ABSOLUTESCALE");
+            string absScale = PlayerPrefs.GetString("PREF_ABSOLUTESCALE", "C");
             GameObject[] progrTextsInScene = GameObject.FindGameObjectsWithTag("ProgressionButtonText");
             foreach (GameObject go in progrTextsInScene)
             {
