@@ -133,7 +133,7 @@ public class UIMananger : MonoBehaviour
         else if (uToggle.ID == ID_VIBRATE_FAIL)
         {
             Debug.Log("Value change in ID_VIBRATE_FAIL "+uToggle.IsSelected);
-            if (uToggle.IsSelected == true) {
+            if (uToggle.slider.value == 0) {
                 PlayerPrefs.SetInt("PREF_VIBRATE_ON_ERROR", 0);
                 PlayerPrefs.Save();
             }
