@@ -77,8 +77,8 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : Behaviour
     {
-        public GameObject currentSelectedGameObject { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+        GameObject selected;
+        public void SetSelectedGameObject(GameObject selected) { this.selected = selected; }
     }
 }
 
