@@ -136,7 +136,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+            return GameObject.Active().SelectMany(g => g.components).OfType<T>().ToArray();
         }
     }
 
@@ -195,7 +195,7 @@ namespace UnityEngine
         public static GameObject Find(string name) { return Active().FirstOrDefault(g => g.name == name); }
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Active().Where(g => g.tag == tag).ToArray(); }
-        static IEnumerable<GameObject> Active() { return Engine.scene.Where(g => g.activeInHierarchy); }
+        internal static IEnumerable<GameObject> Active() { return Engine.scene.Where(g => g.activeInHierarchy); }
     }
 
     public class Component : Object
