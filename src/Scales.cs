@@ -80,13 +80,13 @@ public class Scales : MonoBehaviour
 
 
         SCALE["C Minor"] = "C,D,Eb,F,G,Ab,Bb";
-        SCALE["C# Minor"] = "C#,D#,E,F#,G#,A,B#";
+        SCALE["C# Minor"] = "C#,D#,E,F#,G#,A,B";
         SCALE["D Minor"] = "D,E,F,G,A,Bb,C";
         SCALE["D# Minor"] = "D#,E#,F#,G#,A#,B,C#";
         SCALE["E Minor"] = "E,F#,G,A,B,C,D";
         SCALE["F Minor"] = "F,G,Ab,Bb,C,Db,Eb";
         SCALE["F# Minor"] = "F#,G#,A,B,C#,D,E";
-        SCALE["G Minor"] = "G,A,Bb,C,D,Eb,F,G";
+        SCALE["G Minor"] = "G,A,Bb,C,D,Eb,F";
         SCALE["G# Minor"] = "G#,A#,B,C#,D#,E,F#";
         SCALE["A Minor"] = "A,B,C,D,E,F,G";
         SCALE["A# Minor"] = "A#,B#,C#,D#,E#,F#,G#";

@@ -7,6 +7,8 @@ public class MusicTests
     {
         Assert.Equal(new[] { "D", "E", "F#", "G", "A", "B", "C#" }, Scales.getScale("D", "Major"));
         Assert.Equal(new[] { "Eb", "F", "Gb", "Ab", "Bb", "Cb", "Db" }, Scales.getScale("Eb", "Minor"));
+        Assert.Equal(new[] { "G", "A", "Bb", "C", "D", "Eb", "F" }, Scales.getScale("G", "Minor"));
+        Assert.Equal(new[] { "C#", "D#", "E", "F#", "G#", "A", "B" }, Scales.getScale("C#", "Minor"));
         Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => Scales.getScale("C", "major"));
         Assert.Equal(new[] { "A#", "C", "D", "D#", "F", "G", "A" }, Scales.GetMajorScaleList("Bb"));
         Assert.Equal(new[] { "A", "B", "C", "D", "E", "F", "G" }, Scales.GetMinorScaleList("A"));
