@@ -30,7 +30,7 @@ public static class Scenes
 
         Engine.RegisterAsset("LifeMeterPanel", LifeMeterPanel);
         Engine.RegisterAsset("ScaleChangePanel", () => Label("ScaleChangePanel", null, "New key: listen closely").gameObject);
-        Engine.RegisterAsset("Pokal", () => new GameObject("Pokal").AddComponent<Image>());
+        Engine.RegisterAsset("Pokal", () => new GameObject("Pokal").AddComponent<Image>().gameObject);
         Engine.RegisterAsset("SeemsToEasy", SeemsToEasy);
         Engine.RegisterAsset("RateUsFullScreen", RateUsFullScreen);
         Engine.RegisterAsset("ProUsersOnlyWarningPanel", ProUsersOnlyWarning);

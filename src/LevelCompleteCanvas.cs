@@ -125,7 +125,7 @@ public class LevelCompleteCanvas : MonoBehaviour
         PlayerPrefs.Save();
 
         if(Pokal==null)        
-            Pokal = Instantiate(Resources.Load("Pokal")) as UnityEngine.UI.Image;
+            Pokal = (Instantiate(Resources.Load("Pokal")) as GameObject).GetComponent<UnityEngine.UI.Image>();
 
         if (Pokal != null)
         { Pokal.rectTransform.parent = gameObject.transform;

@@ -26,6 +26,7 @@ public class LevelTests : GameTest
         Assert.Equal("Accuracy: 100%", Text("AccuracyText"));
         Assert.StartsWith("Time: ", Text("TimeText"));
         Assert.True(Get<Animator>("Star3").GetBool("isActive"));
+        Assert.Equal("LevelCompleteCanvas", GameObject.Find("Pokal").transform.parent.name);
         Assert.False(Active("Gameplay"));
         Assert.Contains("Sound: LEVEL_COMPLETE", Shown.ToString());
         Assert.Equal(2, PlayerPrefs.GetInt("ClearedLevels"));
