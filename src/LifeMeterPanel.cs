@@ -54,14 +54,14 @@ public class LifeMeterPanel : MonoBehaviour
     public void changeGraphics()
     {//Graphics[NUmoflife+noldisablet fordi opptelling fra 1 (ikke 0)
 
-        // Hides the icon at index lives+1; index 0 is likely this panel's own Image, since
-        // GetComponentsInChildren includes it. With 3 lives, losing one hides graphics[3].
-        graphics[_numOfLifes + 1].gameObject.SetActive(false);
+        // Shows the icons at index 1 to lives and hides the rest; index 0 is likely this panel's own
+        // Image, since GetComponentsInChildren includes it. With 3 lives, losing one hides graphics[3].
+        for (int i = 1; i < graphics.Length; i++)
+            graphics[i].gameObject.SetActive(i <= _numOfLifes);
        
         
-        // Game over fires only at an exact match, so taking more than one life at a time can step
-        // past it.
-        if(lostLifes == _lifesToStart)
+        // Game over fires once no lives are left.
+        if(_numOfLifes <= 0)
         {
             gameOver();
             return;

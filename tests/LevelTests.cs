@@ -59,6 +59,13 @@ public class LevelTests : GameTest
         Do("tap 2", "tap ReplayButton");
         Assert.Equal(3, Shown.ToString().Split("Scene loaded: Level1").Length - 1);
         Assert.True(Active("Life3"));
+
+        // A life given back shows its icon again; at full lives nothing runs past the icons.
+        Do("tap 2");
+        LifeMeterPanel lives = Get<LifeMeterPanel>("LifeMeterPanel");
+        lives.addLife();
+        Assert.True(Active("Life3"));
+        lives.addLife();
     }
 
     [Fact]
