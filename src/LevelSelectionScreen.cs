@@ -56,11 +56,10 @@ public class LevelSelectionScreen : MonoBehaviour {
             {
                 
                 Button btn = b[j];
-                // Meeting "BackBtn" leaves the whole method, so no later buttons are set up and
-                // the page panels below are not hidden.
+                // "BackBtn" is not a level button, so it is skipped.
                 if(btn.gameObject.name =="BackBtn")
                 {
-                    return;
+                    continue;
                 }
               
                 Text btnText = 
