@@ -67,8 +67,6 @@ public class MyUtils : MonoBehaviour {
         float pivotHorizontalPoint = 0f;
         switch (pivotPoint)
         {
-            // Middel appears only in the vertical switch, so its horizontal pivot stays 0 and it
-            // gives (0, 0.5).
             case AnchorPostion.Middel:
             case AnchorPostion.MiddelLeft:
             case AnchorPostion.MiddelRight:
@@ -88,6 +86,7 @@ public class MyUtils : MonoBehaviour {
         }
         switch (pivotPoint)
         {
+            case AnchorPostion.Middel:
             case AnchorPostion.TopCenter:
             case AnchorPostion.MiddelCenter:
             case AnchorPostion.BottomCenter:
