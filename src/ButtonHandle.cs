@@ -221,6 +221,8 @@ public class ButtonHandle : MonoBehaviour
 
     public void Button_Clicked(Button btn)
     {
+        if (audioNumber >= correctSequences.Count)
+            return;
         // The button's name must be its chord number; its label may be a chord name instead.
         if (int.Parse(btn.name) == correctSequences[audioNumber][correctClickedCount])
         {
