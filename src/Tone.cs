@@ -16,30 +16,30 @@ public class Tone : MonoBehaviour
             return 2;
         }
         // The octave decides first, so "B2" against "C3" returns 0.
-        int emoct = GetOnlyOctave(_tone1);
-        int dmoct = GetOnlyOctave(_tone2);
+        int octave1 = GetOnlyOctave(_tone1);
+        int octave2 = GetOnlyOctave(_tone2);
         //first we need to know which octave they are in. if for example one tone is e2 and the other is D3, the e2 will be higher.
         //do not take into consideration "b" and "#", this is dealt with later
-        if (emoct > dmoct)
+        if (octave1 > octave2)
         {
-            //if e is 4 and d is 3 (and thus d is lower) return 1
+            //if octave1 is 4 and octave2 is 3 (and thus octave2 is lower) return 1
             return 1;
 
         }
-        if(emoct < dmoct)
-        { //if e is 3 and d is 4(and thus d is higher) return 0
+        if(octave1 < octave2)
+        { //if octave1 is 3 and octave2 is 4(and thus octave2 is higher) return 0
             return 0;
         }
-        if(emoct == dmoct)
+        if(octave1 == octave2)
         {
             //if not on different octaves, compare the note names without the octave.
-            string _e = checkAndReturnNormalized(_tone1.Substring(0, _tone1.Length - 1));//possible  e2
-            string _d = checkAndReturnNormalized(_tone2.Substring(0, _tone2.Length - 1));// possible dis2
-            int ein = Scales.AllNotes.IndexOf(_e);//the index of possible e2 in the AllNotes list
-            int din = Scales.AllNotes.IndexOf(_d);//the index of possible dis2 in the AllNotes list
+            string note1 = checkAndReturnNormalized(_tone1.Substring(0, _tone1.Length - 1));//possible  e2
+            string note2 = checkAndReturnNormalized(_tone2.Substring(0, _tone2.Length - 1));// possible dis2
+            int index1 = Scales.AllNotes.IndexOf(note1);//the index of possible e2 in the AllNotes list
+            int index2 = Scales.AllNotes.IndexOf(note2);//the index of possible dis2 in the AllNotes list
             
             // Equal indices fall to the else and return 0.
-            if(ein > din)//if ein is 4 and din is 3, ein will be higher.
+            if(index1 > index2)//if index1 is 4 and index2 is 3, index1 will be higher.
             {
                 return 1;
             }
@@ -55,40 +55,40 @@ public class Tone : MonoBehaviour
     /// "D#3" gives 3 and "E2" gives 2. A two-character name with an accidental, like "C#", reads
     /// its letter, the parse fails and the result is 0.
     /// </summary>
-    private static int GetOnlyOctave(string _tone1)
+    private static int GetOnlyOctave(string _tone)
     {
         string onlyOctave;
-        if (_tone1.Length == 3)
+        if (_tone.Length == 3)
         {
-            //Ds3, psoit = 3!
-            onlyOctave = _tone1.Substring(2, 1);
+            //Ds3, octave = 3!
+            onlyOctave = _tone.Substring(2, 1);
 
         }
-        else if (_tone1.Length == 2)
+        else if (_tone.Length == 2)
         {
             //furthermore, the note is not a flat or a sharp.
-            if (!_tone1.Contains("b") && !_tone1.Contains("#"))
+            if (!_tone.Contains("b") && !_tone.Contains("#"))
             {
-                onlyOctave = _tone1.Substring(1, 1);
+                onlyOctave = _tone.Substring(1, 1);
             }
             else
             {
-                onlyOctave = _tone1.Substring(0, 1);
+                onlyOctave = _tone.Substring(0, 1);
             }
 
         }
         else
         {
             //no octave!
-            onlyOctave = _tone1.Substring(0, 1);
+            onlyOctave = _tone.Substring(0, 1);
 
         }
 
 
-        int psoit = 0;//predict safe octave indexOf temporary, used for testing which tone is predicted to be higher.
-        // When the parse fails, psoit stays 0.
-        int.TryParse(onlyOctave, out psoit); //converts the last element in the string to an int. This is the octave
-        return psoit;
+        int octave = 0;
+        // When the parse fails, octave stays 0.
+        int.TryParse(onlyOctave, out octave); //converts the last element in the string to an int. This is the octave
+        return octave;
 
     }
     /// <summary>
@@ -96,14 +96,13 @@ public class Tone : MonoBehaviour
     /// </summary>
     private static string checkAndReturnNormalized(string _tone)
     {
-        if (isInnAllNotesArray(_tone))
+        if (isInAllNotes(_tone))
         {
             return _tone;
         }
         else
         {
-            string convertedtone = returnNormalized(_tone);
-            return convertedtone;
+            return returnNormalized(_tone);
         }
     }
     /// <summary>
@@ -114,15 +113,14 @@ public class Tone : MonoBehaviour
     {
         if (_tone.Contains("b"))
         {
-            string conv = ConvertToSharp(_tone);
-            return conv;
+            return ConvertToSharp(_tone);
         }
         return _tone;
 
 
 
     }
-    private static bool isInnAllNotesArray(string str)
+    private static bool isInAllNotes(string str)
     {
         if (Scales.AllNotes.IndexOf(str) != -1)
         {
@@ -140,16 +138,15 @@ public class Tone : MonoBehaviour
     /// </summary>
     public static string ConvertToSharp(string tonic)
     {
-        string tonic_1 = tonic.Substring(0, 1);
-        int tonicInt = Scales.AllNotes.IndexOf(tonic_1);
+        string tonicLetter = tonic.Substring(0, 1);
+        int tonicInt = Scales.AllNotes.IndexOf(tonicLetter);
         // C at 0 wraps to 12, so "Cb" gives "B". An unknown letter (-1) becomes 11 and returns
         // "A#".
         if (tonicInt <= 0)
         {
             tonicInt += 12;
         }
-        string returntone = Scales.AllNotes[tonicInt - 1];
-        return returntone;
+        return Scales.AllNotes[tonicInt - 1];
     }
 
     /// <summary>
@@ -162,7 +159,7 @@ public class Tone : MonoBehaviour
 
         //strip of the number, if there is one
         int index;
-        string tonefotrur; //tonefotrur means to return the tone.
+        string flatTone;
 
         if (Scales.AllNotes.IndexOf(tonic) != -1)
         {
@@ -172,7 +169,7 @@ public class Tone : MonoBehaviour
             {
                 index -= 12;
             }
-            tonefotrur = Scales.AllNotes[index + 1] + "b";
+            flatTone = Scales.AllNotes[index + 1] + "b";
         }
         else
         {
@@ -182,9 +179,9 @@ public class Tone : MonoBehaviour
             {
                 index -= 12;
             }
-            tonefotrur = Scales.AllNotes[index + 1];
+            flatTone = Scales.AllNotes[index + 1];
         }
-        return tonefotrur;
+        return flatTone;
 
     }
 
