@@ -20,7 +20,7 @@ public class ButtonHandle : MonoBehaviour
     public const int LevelsInGame = 57;//Ints from 1 to n
     public static int levelNumber;
 
-    int[] dontOutplayScenes = { 41 };//Here you can select which levels shoud not autoplay the sound in the beginning.
+    int[] dontAutoplayLevels = { 41 };//Here you can select which levels shoud not autoplay the sound in the beginning.
 
     public GameObject audio;
     public AudioMananger audioMananger;
@@ -121,7 +121,7 @@ public class ButtonHandle : MonoBehaviour
             }
         }
 
-        correctSprite.gameObject.GetComponent<Image>().enabled = true;
+        correctSprite.enabled = true;
 
         if(checkMark==null)
         {
@@ -131,9 +131,9 @@ public class ButtonHandle : MonoBehaviour
         checkMark.gameObject.SetActive(false);
       
 
-        GameObject p_Bar = GameObject.FindGameObjectWithTag("ProgressBar");
+        GameObject progressBarObject = GameObject.FindGameObjectWithTag("ProgressBar");
 
-        progressBar = p_Bar.GetComponent<ProgressBar>();
+        progressBar = progressBarObject.GetComponent<ProgressBar>();
 
         int childSources = audioMananger.GetComponents<AudioSource>().Length;
         
@@ -164,14 +164,14 @@ public class ButtonHandle : MonoBehaviour
 
     bool isAutoPlay()
     {
-        string debLevel = "Level";
+        string levelPrefix = "Level";
         string scene = SceneManager.GetActiveScene().name;
 
         bool autoplay = true;
 
-        foreach (int i in dontOutplayScenes)
+        foreach (int i in dontAutoplayLevels)
         {
-            if (scene == debLevel + i)
+            if (scene == levelPrefix + i)
             {
                 autoplay = false;
             }
@@ -291,7 +291,7 @@ public class ButtonHandle : MonoBehaviour
             gameplayObject.gameObject.SetActive(false);
         }
 
-        lifeMeter.GetComponent<LifeMeterPanel>().subtractLife();
+        lifeMeter.subtractLife();
 
         int pref = PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR");
         if(pref == 1)//Vibrate
@@ -424,8 +424,6 @@ public class ButtonHandle : MonoBehaviour
     {
         AudioSource aSource = audio.GetComponents<AudioSource>()[audio.GetComponents<AudioSource>().Length - 1];
 
-        AudioSource sourc = audioMananger.getCurrent();
-
         if (aSource.isPlaying)
         {
             Invoke("activateLevelCompleteCanvas", 2);
@@ -438,9 +436,7 @@ public class ButtonHandle : MonoBehaviour
 
     public void activateLevelCompleteCanvas()
     {
-        AudioSource sourc = audioMananger.getCurrent();
-
-        sourc.Stop();
+        audioMananger.getCurrent().Stop();
 
         StartCoroutine("hideGameplay");
     }
@@ -470,8 +466,8 @@ public class ButtonHandle : MonoBehaviour
         // Raises the static level number so loadNextLevel loads the next scene; ClearedLevels only
         // ever grows.
         levelNumber++;
-        int a = PlayerPrefs.GetInt("ClearedLevels");
-        if (a < levelNumber)
+        int clearedLevels = PlayerPrefs.GetInt("ClearedLevels");
+        if (clearedLevels < levelNumber)
         {
             
             PlayerPrefs.SetInt("ClearedLevels", levelNumber);
