@@ -154,7 +154,6 @@ public class UIMananger : MonoBehaviour
             // re-enters this method with 1.
             if (uToggle.slider.value == 1)
             {
-                string newNote = Scales.noteNamesb[(short)System.Convert.ToInt16(chordSlider.slider.value)];
                 chordSlider.ValueChangeCheck();
                 chordSlider.isBScale = false;
             }
