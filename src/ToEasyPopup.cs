@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 using UnityEngine.SceneManagement;
-#pragma warning disable 0109
 
 /// <summary>
 /// Popup offering a jump five levels past the level passed to startPanel. It shows one of three
