@@ -410,8 +410,8 @@ public class ButtonHandle : MonoBehaviour
         SoundFx.PlaySound("BUTTON_TAP");
         // Levels above 25 go to the "ThankYou" scene; levelNumber has already been raised by one
         // in hideGameplay.
-        if (levelNumber > 25)
-        {//25 choords -1
+        if (levelNumber > Constants.NumOfLevelsInGame)
+        {
             SceneManager.LoadScene("ThankYou");
         }
         else

@@ -97,7 +97,7 @@ public class LevelCompleteCanvas : MonoBehaviour
 
         // The rate popup appears once the stored active time passes 1200 seconds (20 minutes) and
         // its shown flag is still 0; that flag is not set here.
-        if (activeTime > 1200 && PlayerPrefs.GetInt("PREF_RATE_PUPUP_DISPLAYED")==0)
+        if (activeTime > Constants.TIME_BEFORE_RATING_PROMPT && PlayerPrefs.GetInt("PREF_RATE_PUPUP_DISPLAYED")==0)
         {
             rateUsPopup();
         }
@@ -125,7 +125,7 @@ public class LevelCompleteCanvas : MonoBehaviour
         PlayerPrefs.Save();
 
         if(Pokal==null)        
-            Pokal = (Instantiate(Resources.Load("Pokal")) as GameObject).GetComponent<UnityEngine.UI.Image>();
+            Pokal = (Instantiate(Resources.Load("Pokal")) as GameObject).GetComponent<Image>();
 
         if (Pokal != null)
         { Pokal.rectTransform.parent = gameObject.transform;
@@ -197,9 +197,9 @@ public class LevelCompleteCanvas : MonoBehaviour
     public void shareToFacebook()
     {
         FB.ShareLink(
-             new System.Uri("https://play.google.com/store/apps/details?id=com.SelleVik.ChordProgPro"),
+             new Uri(Constants.FB_SHARE_URI),
              "Ear Training",
-            "Train your ear with this great Ear Training app! Learn to recognize chord progressions with ease!",
+            Constants.SHARE_DESCRIPTION,
               new Uri("https://lh3.googleusercontent.com/uN1K5eEjGTsOwGpZKStXN1u3lcfrvtNI6exVc9eGSRVR_oBbxrepvNHzQaI2vIpL8g=w300-rw"),
              ShareCallback);
     }

@@ -21,7 +21,7 @@ public class NextLevelButton : MonoBehaviour {
 		SoundFx.PlaySound ("BUTTON_TAP");
 		// Numbers above 25 load ThankYou. Otherwise the scene must be named "Level" plus the
 		// number, e.g. "Level7", and be in the build.
-		if (25 < ButtonHandle.levelNumber) {
+		if (Constants.NumOfLevelsInGame < ButtonHandle.levelNumber) {
 			SceneManager.LoadScene ("ThankYou");
 		} else {
 			SceneManager.LoadScene("Level" + ButtonHandle.levelNumber);

@@ -68,9 +68,9 @@ public class ToEasyPopup : MonoBehaviour
         }
         // Level 57 is the cap. From level 54 the jump would be 59, so this loads "Level57" and
         // stores 57.
-        if (nextLevel >= 57)
+        if (nextLevel >= ButtonHandle.LevelsInGame)
         {
-            nextLevel = 57;
+            nextLevel = ButtonHandle.LevelsInGame;
             PlayerPrefs.SetInt("ClearedLevels", nextLevel);
         }
         PlayerPrefs.Save();

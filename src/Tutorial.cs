@@ -26,8 +26,8 @@ public class Tutorial : MonoBehaviour {
 
     void increment()
     {
-        // 1 matches the length of strings. After the single message, the next call loads Level1.
-        if (_index == 1)
+        // After the last message, the next call loads Level1.
+        if (_index == strings.Length)
         {
             SceneManager.LoadScene("Level1");
             return;
