@@ -30,15 +30,15 @@ public class AbsoluteChordSlider : MonoBehaviour
         bScaleToggle.slider.onValueChanged.AddListener(delegate { FlatOrSharpToggleCheck(); });
 
         // An empty saved key is shown as "C", but selectedScale itself stays empty.
-        selectedScale = PlayerPrefs.GetString("PREF_ABSOLUTESCALE");
+        selectedScale = PlayerPrefs.GetString(Constants.PREF_ABSOLUTE_SCALE);
         textField.text =selectedScale;
         if(textField.text == string.Empty)
         {
             textField.text = "C";
         }
-      Debug.Log("if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)//Absolutt valgt"+PlayerPrefs.GetInt("Pref relative") + PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR"));
+      Debug.Log("if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)//Absolutt valgt"+PlayerPrefs.GetInt(Constants.PREF_RELATIVE) + PlayerPrefs.GetInt(Constants.PREF_VIBRATE_ON_ERROR));
         // Only when "Pref relative" is 0 does the slider move to the saved key's position.
-        if (PlayerPrefs.GetInt("Pref relative") == 0)//Absolutt valgt
+        if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)//Absolutt valgt
         {
             int noteIndexInNoteNamesb;
             // A name holding "b" is looked up in the flat list, any other in the sharp list;
@@ -111,7 +111,7 @@ public class AbsoluteChordSlider : MonoBehaviour
         }
         textField.text = val;
         Debug.Log(isBScale);
-        PlayerPrefs.SetString("PREF_ABSOLUTESCALE", val);
+        PlayerPrefs.SetString(Constants.PREF_ABSOLUTE_SCALE, val);
         PlayerPrefs.Save();
         
         

@@ -104,13 +104,13 @@ public class ButtonHandle : MonoBehaviour
         levelNumText.GetComponent<Text>().text = "Level " + levelNumber;
 
         // The first level ever played becomes the cleared mark if no mark is stored yet.
-        if (!PlayerPrefs.HasKey("ClearedLevels"))
+        if (!PlayerPrefs.HasKey(Constants.PREF_LEVELCLEARED_INT))
         {
-            PlayerPrefs.SetInt("ClearedLevels", levelNumber);
+            PlayerPrefs.SetInt(Constants.PREF_LEVELCLEARED_INT, levelNumber);
         }
-        if (PlayerPrefs.GetInt("Pref relative") == 0)
+        if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)
         {
-            string absScale = PlayerPrefs.GetString("PREF_ABSOLUTESCALE", "C");
+            string absScale = PlayerPrefs.GetString(Constants.PREF_ABSOLUTE_SCALE, "C");
             GameObject[] progrTextsInScene = GameObject.FindGameObjectsWithTag("ProgressionButtonText");
             foreach (GameObject go in progrTextsInScene)
             {
@@ -293,7 +293,7 @@ public class ButtonHandle : MonoBehaviour
 
         lifeMeter.subtractLife();
 
-        int pref = PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR");
+        int pref = PlayerPrefs.GetInt(Constants.PREF_VIBRATE_ON_ERROR);
         if(pref == 1)//Vibrate
         {
             isVibrate = true;
@@ -306,7 +306,7 @@ public class ButtonHandle : MonoBehaviour
         if(isVibrate)
             Handheld.Vibrate();
 
-        Debug.Log(isVibrate+ " isVibrate"+ PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR"));
+        Debug.Log(isVibrate+ " isVibrate"+ PlayerPrefs.GetInt(Constants.PREF_VIBRATE_ON_ERROR));
     }
 
     IEnumerator fadeInSpriteCorrect()
@@ -454,23 +454,23 @@ public class ButtonHandle : MonoBehaviour
 
         //SAVE PLAYER PREFS
       
-        int playerTime = PlayerPrefs.GetInt("PREF_PLAYER_ACTIVE_TIME");
+        int playerTime = PlayerPrefs.GetInt(Constants.PREF_PLAYER_ACTIVE_TIME);
         // Level time is rounded to whole seconds and added to the total active time that the rate
         // popup checks.
         int gameTime = System.Convert.ToInt32(levelTime);
         int activeTime = playerTime + gameTime;
-        PlayerPrefs.SetInt("PREF_PLAYER_ACTIVE_TIME",activeTime);
+        PlayerPrefs.SetInt(Constants.PREF_PLAYER_ACTIVE_TIME,activeTime);
         Debug.Log(activeTime + " Aktiv tid");
         SoundFx.PlaySound("LEVEL_COMPLETE");
         
         // Raises the static level number so loadNextLevel loads the next scene; ClearedLevels only
         // ever grows.
         levelNumber++;
-        int clearedLevels = PlayerPrefs.GetInt("ClearedLevels");
+        int clearedLevels = PlayerPrefs.GetInt(Constants.PREF_LEVELCLEARED_INT);
         if (clearedLevels < levelNumber)
         {
             
-            PlayerPrefs.SetInt("ClearedLevels", levelNumber);
+            PlayerPrefs.SetInt(Constants.PREF_LEVELCLEARED_INT, levelNumber);
 
         }
 

@@ -92,34 +92,34 @@ public class LevelCompleteCanvas : MonoBehaviour
 
         text.text = "Level " + ButtonHandle.levelNumber +" Complete";
 
-        int activeTime = PlayerPrefs.GetInt("PREF_PLAYER_ACTIVE_TIME");
-        Debug.Log(activeTime+"   "+PlayerPrefs.GetInt("PREF_RATE_PUPUP_DISPLAYED"));
+        int activeTime = PlayerPrefs.GetInt(Constants.PREF_PLAYER_ACTIVE_TIME);
+        Debug.Log(activeTime+"   "+PlayerPrefs.GetInt(Constants.PREF_RATE_PUPUP_DISPLAYED));
 
         // The rate popup appears once the stored active time passes 1200 seconds (20 minutes) and
         // its shown flag is still 0; that flag is not set here.
-        if (activeTime > Constants.TIME_BEFORE_RATING_PROMPT && PlayerPrefs.GetInt("PREF_RATE_PUPUP_DISPLAYED")==0)
+        if (activeTime > Constants.TIME_BEFORE_RATING_PROMPT && PlayerPrefs.GetInt(Constants.PREF_RATE_PUPUP_DISPLAYED)==0)
         {
             rateUsPopup();
         }
 
         
-        int fullScoreInARow = PlayerPrefs.GetInt("PREF_FULL_SCORE_IN_A_ROW");
+        int fullScoreInARow = PlayerPrefs.GetInt(Constants.PREF_FULL_SCORE_IN_A_ROW);
 
         // A result below 100 % resets the streak to 0.
         if (acc == 100)
         {
             fullScoreInARow += 1;
-            PlayerPrefs.SetInt("PREF_FULL_SCORE_IN_A_ROW",fullScoreInARow);
+            PlayerPrefs.SetInt(Constants.PREF_FULL_SCORE_IN_A_ROW,fullScoreInARow);
         }
         else
-            PlayerPrefs.SetInt("PREF_FULL_SCORE_IN_A_ROW", 0);
+            PlayerPrefs.SetInt(Constants.PREF_FULL_SCORE_IN_A_ROW, 0);
 
         // After four full-score levels in a row the skip-ahead popup opens and the streak starts
         // over.
         if (fullScoreInARow>=4)
         {
             skipLevelsPopup();
-            PlayerPrefs.SetInt("PREF_FULL_SCORE_IN_A_ROW", 0);
+            PlayerPrefs.SetInt(Constants.PREF_FULL_SCORE_IN_A_ROW, 0);
         }
 
         PlayerPrefs.Save();

@@ -30,10 +30,10 @@ public class LevelSelectionScreen : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-        levelsCleared = PlayerPrefs.GetInt("ClearedLevels");
+        levelsCleared = PlayerPrefs.GetInt(Constants.PREF_LEVELCLEARED_INT);
      
         lockAndDeactivateUncleared();
-        Debug.Log("LEvel cleared " + levelsCleared + PlayerPrefs.GetInt("ClearedLevels"));
+        Debug.Log("LEvel cleared " + levelsCleared + PlayerPrefs.GetInt(Constants.PREF_LEVELCLEARED_INT));
     }
 
     void goPro()

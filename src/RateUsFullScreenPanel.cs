@@ -6,9 +6,8 @@ public class RateUsFullScreenPanel : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Marks the prompt as shown, using the same key string as Constants, and saves at once so
-        // the flag survives a crash or quit.
-        PlayerPrefs.SetInt("PREF_RATE_PUPUP_DISPLAYED", 1);
+        // Marks the prompt as shown and saves at once so the flag survives a crash or quit.
+        PlayerPrefs.SetInt(Constants.PREF_RATE_PUPUP_DISPLAYED, 1);
         PlayerPrefs.Save();
         RectTransform rect = this.gameObject.GetComponent<RectTransform>();
         // Resets scale and position so the panel fills its parent wherever it was instantiated.
@@ -21,7 +20,7 @@ public class RateUsFullScreenPanel : MonoBehaviour
         tapped();
         AboutScreen.rateUsPlayStore();
         // Records the rating after the store is opened.
-        PlayerPrefs.SetInt("PREF_HAVE_RATED_GAME", 1);        
+        PlayerPrefs.SetInt(Constants.PREF_HAVE_RATED_GAME, 1);        
     }
 
     public void showObject()
@@ -31,7 +30,7 @@ public class RateUsFullScreenPanel : MonoBehaviour
     public void dontRateUsTapped()
     {
         // An explicit 0 records that the player declined.
-        PlayerPrefs.SetInt("PREF_HAVE_RATED_GAME", 0);        
+        PlayerPrefs.SetInt(Constants.PREF_HAVE_RATED_GAME, 0);        
         tapped();
         
     }

@@ -26,7 +26,7 @@ public class ToEasyPopup : MonoBehaviour
     public void startPanel(int _levelNum)
     {
         // Opening the popup resets the stored full-score streak.
-        PlayerPrefs.SetInt("PREF_FULL_SCORE_IN_A_ROW", 0);
+        PlayerPrefs.SetInt(Constants.PREF_FULL_SCORE_IN_A_ROW, 0);
         this.levelNum = _levelNum;
     }
 
@@ -40,21 +40,21 @@ public class ToEasyPopup : MonoBehaviour
     {
         // Cycles through entries 0, 1 and 2 of Constants.ToEasyList, one per popup shown, then
         // wraps back to 0.
-        int index = PlayerPrefs.GetInt("PREF_TO_EASY_LIST_INDEX");
+        int index = PlayerPrefs.GetInt(Constants.PREF_TO_EASY_LIST_INDEX);
         string str = Constants.ToEasyList[index];
         iteratingTextField.text = str;
         index++;
-        PlayerPrefs.SetInt("PREF_TO_EASY_LIST_INDEX", index);
+        PlayerPrefs.SetInt(Constants.PREF_TO_EASY_LIST_INDEX, index);
         if (index == 3)
         {
-            PlayerPrefs.SetInt("PREF_TO_EASY_LIST_INDEX", 0);
+            PlayerPrefs.SetInt(Constants.PREF_TO_EASY_LIST_INDEX, 0);
         }
         PlayerPrefs.Save();
     }
 
     public void skipLevels()
     {
-        int levels = PlayerPrefs.GetInt("ClearedLevels");
+        int levels = PlayerPrefs.GetInt(Constants.PREF_LEVELCLEARED_INT);
         int nextLevel = levelNum + 5;
         // ClearedLevels only grows here. For example, at level 10 with 20 already cleared, 15 is
         // not written.
@@ -64,14 +64,14 @@ public class ToEasyPopup : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetInt("ClearedLevels", nextLevel);
+            PlayerPrefs.SetInt(Constants.PREF_LEVELCLEARED_INT, nextLevel);
         }
         // Level 57 is the cap. From level 54 the jump would be 59, so this loads "Level57" and
         // stores 57.
         if (nextLevel >= ButtonHandle.LevelsInGame)
         {
             nextLevel = ButtonHandle.LevelsInGame;
-            PlayerPrefs.SetInt("ClearedLevels", nextLevel);
+            PlayerPrefs.SetInt(Constants.PREF_LEVELCLEARED_INT, nextLevel);
         }
         PlayerPrefs.Save();
         SceneManager.LoadScene("Level" + nextLevel);

@@ -49,17 +49,17 @@ public class UIMananger : MonoBehaviour
 
     private void setButtonsBasedOnPlayerPrefs()
     {
-        Debug.Log(PlayerPrefs.GetInt("Pref relative") + " isRelatie");
+        Debug.Log(PlayerPrefs.GetInt(Constants.PREF_RELATIVE) + " isRelatie");
         // "Pref relative" 0 means fixed chords, and it is also the value when unset. This branch
         // also resets the fixed key to C and shows the chord slider.
-        if (PlayerPrefs.GetInt("Pref relative") == 0)
+        if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)
         {
             //set the toggle
             toggleAbsoluteChords.IsSelected = true;
 
             //set the playerPrefs.
-            PlayerPrefs.SetString("PREF_ABSOLUTESCALE", "C");
-            PlayerPrefs.SetInt("Pref relative", 0);
+            PlayerPrefs.SetString(Constants.PREF_ABSOLUTE_SCALE, "C");
+            PlayerPrefs.SetInt(Constants.PREF_RELATIVE, 0);
             PlayerPrefs.Save();
             chordSlider.gameObject.SetActive(true);
             chordSlider.setPlayerPrefValue();  
@@ -68,12 +68,12 @@ public class UIMananger : MonoBehaviour
         {
             //relative is turned ON
             toggleAbsoluteChords.IsSelected = false;
-            PlayerPrefs.SetInt("Pref relative", 1);
+            PlayerPrefs.SetInt(Constants.PREF_RELATIVE, 1);
             chordSlider.gameObject.SetActive(false);
         }
 
         // Vibrate stays off when the pref has never been written.
-        if (PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR") == 1)
+        if (PlayerPrefs.GetInt(Constants.PREF_VIBRATE_ON_ERROR) == 1)
         {
             toggleVibrateOnFail.IsSelected = true;
         }
@@ -122,9 +122,9 @@ public class UIMananger : MonoBehaviour
                 value = 0;               
             else            
                 value = 1;
-            PlayerPrefs.SetInt("Pref relative", value);
+            PlayerPrefs.SetInt(Constants.PREF_RELATIVE, value);
             PlayerPrefs.Save();
-            Debug.Log("PlayerPrefs.GetInt() "+PlayerPrefs.GetInt("Pref relative"));
+            Debug.Log("PlayerPrefs.GetInt() "+PlayerPrefs.GetInt(Constants.PREF_RELATIVE));
 
             if (value == 1) {
                 chordSlider.gameObject.SetActive(false);
@@ -134,16 +134,16 @@ public class UIMananger : MonoBehaviour
         {
             Debug.Log("Value change in ID_VIBRATE_FAIL "+uToggle.IsSelected);
             if (uToggle.slider.value == 0) {
-                PlayerPrefs.SetInt("PREF_VIBRATE_ON_ERROR", 0);
+                PlayerPrefs.SetInt(Constants.PREF_VIBRATE_ON_ERROR, 0);
                 PlayerPrefs.Save();
             }
             else
             {
                 Handheld.Vibrate();
-                PlayerPrefs.SetInt("PREF_VIBRATE_ON_ERROR", 1);
+                PlayerPrefs.SetInt(Constants.PREF_VIBRATE_ON_ERROR, 1);
                 PlayerPrefs.Save();
             }
-            Debug.Log("Value change in ID_VIBRATE_FAIL " + PlayerPrefs.GetInt("PREF_VIBRATE_ON_ERROR"));
+            Debug.Log("Value change in ID_VIBRATE_FAIL " + PlayerPrefs.GetInt(Constants.PREF_VIBRATE_ON_ERROR));
         }
         else if (uToggle.ID == ID_FLAT_OR_SHARP)
         {
