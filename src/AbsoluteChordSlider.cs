@@ -40,24 +40,24 @@ public class AbsoluteChordSlider : MonoBehaviour
         // Only when "Pref relative" is 0 does the slider move to the saved key's position.
         if (PlayerPrefs.GetInt(Constants.PREF_RELATIVE) == 0)//Absolutt valgt
         {
-            int noteIndexInNoteNamesb;
+            int noteIndex;
             // A name holding "b" is looked up in the flat list, any other in the sharp list;
             // IndexOf returns -1 for a name not in the list.
             if (selectedScale.Contains("b"))
             {
-                noteIndexInNoteNamesb = Scales.noteNamesb.IndexOf(selectedScale);
+                noteIndex = Scales.noteNamesb.IndexOf(selectedScale);
                 isBScale = true;
                 bScaleToggle.slider.value = 1;
             }
             else
             {
-                noteIndexInNoteNamesb = Scales.noteNamesSharp.IndexOf(selectedScale);
+                noteIndex = Scales.noteNamesSharp.IndexOf(selectedScale);
                 bScaleToggle.slider.value = 0;
                 isBScale = false;
             }
             // Setting slider.value fires onValueChanged, so ValueChangeCheck runs and writes the
             // note at this position back to PlayerPrefs.
-            slider.value = noteIndexInNoteNamesb;
+            slider.value = noteIndex;
         }
         
     }
